@@ -26,11 +26,9 @@ namespace c
         {
             m_path = null;
             m_assemblyName = null;
-            AppDomain currentDomain = AppDomain.CurrentDomain;
-            ResolveEventHandler handler = new ResolveEventHandler(CInterfaceAssemblyResolver.Resolver);
             // Static constructor runs before first use of the type, so the hook is registered once
             // per domain.
-            currentDomain.AssemblyResolve += handler;
+            AppDomain.CurrentDomain.AssemblyResolve += Resolver;
         }
 
         public static Assembly Resolver(object unused, ResolveEventArgs args)
