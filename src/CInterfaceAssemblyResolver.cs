@@ -33,9 +33,8 @@ namespace c
 
         public static Assembly Resolver(object unused, ResolveEventArgs args)
         {
-            Assembly assembly;
+            Assembly assembly = null;
             string name;
-            assembly = null;
             try
             {
                 name = args.Name;
